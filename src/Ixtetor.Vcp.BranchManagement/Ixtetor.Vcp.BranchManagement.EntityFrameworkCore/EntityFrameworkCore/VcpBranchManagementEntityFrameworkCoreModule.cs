@@ -18,5 +18,6 @@ public class VcpBranchManagementEntityFrameworkCoreModule : VcpModule
             options.AddDefaultRepositories<IBranchManagementDbContext>(includeAllEntities: false);
 
         });
+        context.Services.AddTransient<IUserBranchRepository, EfCoreUserBranchRepository>();
     }
 }

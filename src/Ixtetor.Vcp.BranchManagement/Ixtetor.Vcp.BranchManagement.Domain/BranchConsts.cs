@@ -1,0 +1,6 @@
+namespace Ixtetor.Vcp.BranchManagement;
+
+public static class BranchConsts
+{
+    public const int MaxNameLength = 64;
+}
